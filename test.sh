@@ -2,7 +2,7 @@ cd "$(dirname "$0")"
 dotnet build || exit 1
 nginx -p $PWD -c nginx.conf
 fastcgi-mono-server4 /applications=/:$PWD/src /socket=tcp:127.0.0.1:9000 & pid=$!
-trap 'kill $pid; nginx -p $PWD -c nginx.conf -s stop 2>/dev/null' EXIT
+trap 'kill $pid; rm -f $j; nginx -p $PWD -c nginx.conf -s stop 2>/dev/null' EXIT
 h=127.0.0.1:8080; u=$h/Home; j=$(mktemp); p=0; f=0
 c() { if curl -s "${@:3}" | tr -d '\n' | grep -q -- "$2"; then ((p++)); else ((f++)); echo "FAIL: $1"; fi; }
 for i in {1..60}; do curl -sfo /dev/null $u/GetCssStart && break; sleep 2; done
