@@ -60,14 +60,14 @@ namespace BootstrapBrander.Controllers
             // replaces it, and an empty body stores an empty string.
             HttpContext.Session["variables.less"] = lessVariables;
 
-            return new EmptyResult() { };
+            return new EmptyResult();
         }
 
         public FileContentResult GetCss()
         {
             String contentType = "text/css";
 
-            String lessSource = System.IO.File.ReadAllText(System.Web.Hosting.HostingEnvironment.MapPath(@"~/Content/bootstrap/bootstrap.less")); ;
+            String lessSource = System.IO.File.ReadAllText(System.Web.Hosting.HostingEnvironment.MapPath(@"~/Content/bootstrap/bootstrap.less"));
 
             DotlessConfiguration dotlessConfiguration = new DotlessConfiguration();
             dotlessConfiguration.MinifyOutput = false;
